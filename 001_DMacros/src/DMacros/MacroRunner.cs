@@ -1,6 +1,7 @@
 using System;
 using System.Collections.Generic;
 using System.Configuration;
+using System.IO;
 using iMacros;
 
 namespace DMacros
@@ -78,7 +79,16 @@ namespace DMacros
         {
             string s;
             string[] res = new string[1];
-            var r = RunMacro(new List<string>(new string[] { iMacroPath.OriginalString }), string.Empty, false, proxyAddress, ref res, out s);
+            List<string> lines;
+            try
+            {
+                lines = new List<string>(File.ReadAllLines(iMacroPath.LocalPath));
+            }
+            catch (Exception)
+            {
+                return false;
+            }
+            var r = RunMacro(lines, string.Empty, false, proxyAddress, ref res, out s);
             return r;
         }
 
