@@ -1,3 +1,4 @@
+using System;
 using System.Windows;
 using System.Windows.Controls;
 using System.ServiceModel;
@@ -11,6 +12,11 @@ namespace AmazonDesktopScraper
     /// </summary>
     public partial class LoginCtrl : System.Windows.Controls.UserControl
     {
+        public event EventHandler OnLogin;
+        public event EventHandler OnCancel;
+
+        public string Username { get { return txt_Username.Text; } }
+        public string Password { get { return txt_Password.Password; } }
 
         #region Constructor
 
@@ -47,6 +53,17 @@ namespace AmazonDesktopScraper
         /// <param name="e"></param>
         private void btn_Login_Click(object sender, RoutedEventArgs e)
         {
+            if (OnLogin != null) { OnLogin(this, EventArgs.Empty); }
+        }
+
+        /// <summary>
+        /// Handles a click on the Cancel button.
+        /// </summary>
+        /// <param name="sender"></param>
+        /// <param name="e"></param>
+        private void btn_Cancel_Click(object sender, RoutedEventArgs e)
+        {
+            if (OnCancel != null) { OnCancel(this, EventArgs.Empty); }
         }
 
         #endregion

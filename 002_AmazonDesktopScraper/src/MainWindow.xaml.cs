@@ -102,6 +102,12 @@ namespace AmazonDesktopScraper
 
             sb_HideTokenUpdateNotification = (Storyboard)this.FindResource("HideTokenUpdateNotification");
 
+            Storyboard.SetTarget(sb_TokenUpdateFlash, stack_UpdateAvailable);
+            Storyboard.SetTarget(sb_TokenUpdateReminder, border_TokenUpdateAvailable);
+            Storyboard.SetTarget(sb_HideTokenUpdateNotification, border_TokenUpdateAvailable);
+            Storyboard.SetTarget(sb_ShowGlobalMessage, border_OuterMessage);
+            Storyboard.SetTarget(sb_HideGlobalMessage, border_OuterMessage);
+
             TokensCategories = Utilities.Decrypt(Properties.Settings.Default.Tokens_Categories, _phrase);
             TokensProducts = Utilities.Decrypt(Properties.Settings.Default.Tokens_Products, _phrase);
 
@@ -412,7 +418,7 @@ namespace AmazonDesktopScraper
             {
                 HorizontalAlignment = HorizontalAlignment.Stretch,
                 VerticalAlignment = VerticalAlignment.Stretch,
-                CircleMessage = "",
+                CircleMessage = message,
                 FontSize = 12,
                 Margin = new Thickness(-10, -15, 0, 0),
                 Width = 110,
@@ -437,7 +443,7 @@ namespace AmazonDesktopScraper
         
         private void OpenUpdateTokensCtrl()
         {
-            TokenUpdateCtrl ctrlTokenLogin = new TokenUpdateCtrl() {
+            LoginCtrl ctrlTokenLogin = new LoginCtrl() {
                 HorizontalAlignment = HorizontalAlignment.Stretch,
                 VerticalAlignment = VerticalAlignment.Stretch
             };
@@ -457,7 +463,7 @@ namespace AmazonDesktopScraper
 
         void tokenUpdateCtrl_OnLogin(object sender, EventArgs e)
         {
-            TokenUpdateCtrl ctrl = (TokenUpdateCtrl)sender;
+            LoginCtrl ctrl = (LoginCtrl)sender;
             string uname = ctrl.Username;
             string pwd = ctrl.Password;
 
@@ -476,12 +482,12 @@ namespace AmazonDesktopScraper
             //make sure alert goes off again in a bit...
             sb_TokenUpdateReminder.Begin();
 
-            if (((TokenUpdateCtrl)sender).Tag != null)
+            if (((LoginCtrl)sender).Tag != null)
             {
-                if (((TokenUpdateCtrl)sender).Tag.GetType().Equals(typeof(ResultsTabs)))
+                if (((LoginCtrl)sender).Tag.GetType().Equals(typeof(ResultsTabs)))
                 {
                     this.grid_OuterContent.Children.Clear();
-                    this.grid_OuterContent.Children.Add((ResultsTabs)((TokenUpdateCtrl)sender).Tag);
+                    this.grid_OuterContent.Children.Add((ResultsTabs)((LoginCtrl)sender).Tag);
                     this.grid_OuterContent.Effect = null;
                     return;
                 }                
