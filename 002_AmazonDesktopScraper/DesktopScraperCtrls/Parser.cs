@@ -14,11 +14,11 @@ namespace DCParser
         /// Applies a token document to a page's HTML and fills info; true when a token matched.
         /// A token document is
         ///   &lt;Tokens&gt;
-        ///     &lt;Token field="Section" pattern="..." /&gt;      the page's own section, first in SubCategories: groups Title and Url (may be empty)
-        ///     &lt;Token field="SubCategory" pattern="..." /&gt;  each match a subsection: groups Title and Url
-        ///     &lt;Token field="Product" pattern="..." /&gt;      each match a product row: groups named as ResultInfo.ProductColumns
+        ///     &lt;Token field="Section"&gt;pattern&lt;/Token&gt;      the page's own section, first in SubCategories: groups Title and Url (may be empty)
+        ///     &lt;Token field="SubCategory"&gt;pattern&lt;/Token&gt;  each match a subsection: groups Title and Url
+        ///     &lt;Token field="Product"&gt;pattern&lt;/Token&gt;      each match a product row: groups named as ResultInfo.ProductColumns
         ///   &lt;/Tokens&gt;
-        /// where each pattern is a regular expression (case-insensitive, "." takes newlines too) whose
+        /// where each pattern (plain text or CDATA) is a regular expression (case-insensitive, "." takes newlines too) whose
         /// named groups give the values: HTML-decoded, with spaces collapsed, and links (Url, URL,
         /// Image) made absolute against info.Address. &lt;Tokens&gt;&lt;/Tokens&gt; is the empty set.
         /// </summary>
@@ -34,7 +34,7 @@ namespace DCParser
             foreach (XElement token in XElement.Parse(tokens).Elements("Token"))
             {
                 string field = (string)token.Attribute("field");
-                Regex pattern = new Regex((string)token.Attribute("pattern"), RegexOptions.IgnoreCase | RegexOptions.Singleline);
+                Regex pattern = new Regex(token.Value, RegexOptions.IgnoreCase | RegexOptions.Singleline);
 
                 foreach (Match match in pattern.Matches(html))
                 {

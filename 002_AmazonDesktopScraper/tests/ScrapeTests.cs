@@ -32,7 +32,7 @@ namespace AmazonDesktopScraper.Tests
 
         private static XElement Token(string field, string pattern)
         {
-            return new XElement("Token", new XAttribute("field", field), new XAttribute("pattern", pattern));
+            return new XElement("Token", new XAttribute("field", field), pattern);
         }
 
         public void Dispose()

@@ -6,7 +6,7 @@ namespace AmazonDesktopScraper.Tests
 {
     public class UtilitiesTests
     {
-        private const string Tokens = "<Tokens><Token field=\"Section\" pattern=\"&lt;h1&gt;(?&lt;Title&gt;[^&lt;]+)\" /></Tokens>";
+        private const string Tokens = "<Tokens><Token field=\"Section\"><![CDATA[<h1>(?<Title>[^<]+)]]></Token></Tokens>";
 
         [Fact]
         public void SavedTokensComeBackUnderTheSamePhrase()
