@@ -404,12 +404,21 @@ namespace AmazonDesktopScraper
         {
             //clear the form's border, and assign new content...
             this.grid_OuterContent.Children.Clear();
+            PlaceInContent(ctrl);
             this.grid_OuterContent.Children.Add(ctrl);
 
             //enable content specific controls on top bar
             btn_Options.IsEnabled = true;
 
             this.UpdateLayout();
+        }
+
+        //the content grid's cells inside its margins
+        private static void PlaceInContent(UIElement ctrl)
+        {
+            Grid.SetRow(ctrl, 1);
+            Grid.SetRowSpan(ctrl, 3);
+            Grid.SetColumn(ctrl, 1);
         }
 
         private void OpenProgressCtrl(string message = "Processing...")
@@ -951,6 +960,7 @@ namespace AmazonDesktopScraper
             ctrl.LoadOptionsInfo((info == null) ? new OptionsInfo() : info);
 
             //add to outerContent grid - 
+            PlaceInContent(ctrl);
             this.grid_OuterContent.Children.Add(ctrl);
         }
 

@@ -12,8 +12,8 @@ namespace AmazonDesktopScraper.Tests
     public class ScrapeTests : IDisposable
     {
         private static readonly string CategoryTokens = new XElement("Tokens",
-            Token("Section", "<h1>(?<Title>[^<]+)</h1>"),
-            Token("SubCategory", "<li class=\"sub\"><a href=\"(?<Url>[^\"]+)\">(?<Title>[^<]+)</a>")).ToString();
+            Token("SubCategory", "<li class=\"sub\"><a href=\"(?<Url>[^\"]+)\">(?<Title>[^<]+)</a>"),
+            Token("Section", "<h1>(?<Title>[^<]+)</h1>")).ToString();
 
         private static readonly string ProductTokens = new XElement("Tokens",
             Token("Product", "<div class=\"item\"><b>(?<Rank>\\d+)\\.</b>\\s*<a href=\"(?<URL>[^\"]+)\" data-asin=\"(?<ASIN>\\w+)\"><img src=\"(?<Image>[^\"]+)\">(?<Title>[^<]+)</a>\\s*<i>(?<Price>[^<]+)</i>\\s*<u>(?<Rating>[^<]+)</u></div>")).ToString();
