@@ -30,7 +30,6 @@ namespace DCParser
             }
 
             bool found = false;
-            bool sectionFound = false;
             foreach (XElement token in XElement.Parse(tokens).Elements("Token"))
             {
                 string field = (string)token.Attribute("field");
@@ -38,18 +37,21 @@ namespace DCParser
 
                 foreach (Match match in pattern.Matches(html))
                 {
+                    found = true;
+                    Uri address = info.Address;
                     if (field == "Product")
                     {
-                        Uri address = info.Address;
                         info.Products.Add(Array.ConvertAll(ResultInfo.ProductColumns, column => Value(match, column, address)));
                     }
-                    else if (field == "SubCategory" || (field == "Section" && !sectionFound))
+                    else if (field == "SubCategory")
                     {
-                        SubCategory category = new SubCategory() { Title = Value(match, "Title", info.Address), Url = Value(match, "Url", info.Address) };
-                        sectionFound |= field == "Section";
-                        info.SubCategories.Insert(field == "Section" ? 0 : info.SubCategories.Count, category);
+                        info.SubCategories.Add(new SubCategory() { Title = Value(match, "Title", address), Url = Value(match, "Url", address) });
                     }
-                    found = true;
+                    else if (field == "Section")
+                    {
+                        info.SubCategories.Insert(0, new SubCategory() { Title = Value(match, "Title", address), Url = Value(match, "Url", address) });
+                        break; //a page has one own section
+                    }
                 }
             }
             return found;

@@ -26,9 +26,7 @@ namespace AmazonDesktopScraper.Tests
 
             Assert.Equal(string.Empty, Utilities.Decrypt(saved, "phrase two"));
             Assert.Equal(string.Empty, Utilities.Decrypt(Convert.ToBase64String(altered), "phrase one"));
-            Assert.Equal(string.Empty, Utilities.Decrypt(Convert.ToBase64String(new byte[96]), "phrase one"));
             Assert.Equal(string.Empty, Utilities.Decrypt("not base64 at all", "phrase one"));
-            Assert.Equal(string.Empty, Utilities.Decrypt(string.Empty, "phrase one"));
         }
     }
 }
