@@ -354,7 +354,7 @@ namespace AmazonDesktopScraper
             try
             {
                 Ping ping = new Ping();
-                PingReply pingReply = ping.Send("www.torsadex.com", 5000);
+                PingReply pingReply = ping.Send(System.Configuration.ConfigurationManager.AppSettings["ServerCommHost"], 5000);
                 result = pingReply.Status == IPStatus.Success;
             }
             catch (System.Exception) { }
@@ -367,9 +367,8 @@ namespace AmazonDesktopScraper
             bool result = false;
             try
             {
-                //ping google...
                 Ping ping = new Ping();
-                PingReply pingReply = ping.Send(new System.Net.IPAddress(new byte[] { 8, 8, 8, 8 }), 10000);
+                PingReply pingReply = ping.Send(System.Configuration.ConfigurationManager.AppSettings["ConnectivityHost"], 10000);
                 result = pingReply.Status == IPStatus.Success;
             }
             catch (System.Exception) { }
@@ -980,6 +979,7 @@ namespace AmazonDesktopScraper
                     if (grid_OuterContent.Children.Count > 0 && grid_OuterContent.Children[0].GetType().Equals(typeof(ScraperResultBuilder)))
                     {
                         ScraperResultBuilder guider = (ScraperResultBuilder)grid_OuterContent.Children[0];
+                        guider.OutputDirectoryPath = info.OutputDirectoryPath;
                         guider.Initialize(guider.DefaultURL, info.Proxies, info.UseProxies, info.MaxThreads, info.CallInterval, TokensProducts);
                     }
 
