@@ -86,7 +86,8 @@ namespace DMacros.Tests
             MacroRunner runner = new MacroRunner();
             string first = null, second = null;
             string message;
-            Assert.True(runner.RunMultipleMacros(MacroMaker.Make_Extract_All(server.Url("/one")), string.Empty, ref first, out message));
+            Assert.True(runner.RunMacro(MacroMaker.Make_Extract_All(server.Url("/two")))); //closes its instance
+            Assert.True(runner.RunMultipleMacros(MacroMaker.Make_Extract_All(server.Url("/one")), string.Empty, ref first, out message), message);
             Assert.True(runner.RunMultipleMacros(MacroMaker.Make_Extract_All(server.Url("/two")), string.Empty, ref second, out message));
             runner.Close();
 

@@ -20,6 +20,7 @@ namespace iMacros
     public enum Status : int
     {
         sOk = 1, //Script finished succesfully
+        sRunnerNotReachable = -6, //iMAcros Browser is not responding
         sMacroError = -100, //One of macro error occurs : "syntax error", "bad parameter", "bad URL" etc.
     }
 
@@ -27,14 +28,17 @@ namespace iMacros
     {
         private readonly List<string> extracts = new List<string>();
         private string lastError = string.Empty;
+        private bool open;
 
         public Status iimOpen(object commandLine = null, bool openNewBrowser = true, int timeout = 30)
         {
+            open = true;
             return Status.sOk;
         }
 
         public Status iimClose(int timeout = 10)
         {
+            open = false;
             return Status.sOk;
         }
 
@@ -55,6 +59,11 @@ namespace iMacros
         {
             extracts.Clear();
             lastError = string.Empty;
+            if (!open)
+            {
+                lastError = "The browser is not open";
+                return Status.sRunnerNotReachable;
+            }
             bool errorIgnore = false;
             WebProxy proxy = null;
             string page = null;

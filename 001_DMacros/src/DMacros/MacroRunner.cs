@@ -268,7 +268,8 @@ namespace DMacros
                 {
                     m_status = Status.sOk;
 
-                    // Any earlier App is replaced without iimClose being called on it.
+                    // Any earlier App is closed before it is replaced.
+                    Close();
                     m_app = new App();
                     closed = false;
 
@@ -503,7 +504,7 @@ namespace DMacros
                     // Steps back over trailing comment lines, but stops at an empty line or at
                     // index 0. An empty command list has already been rejected by RunMacro, but a
                     // direct call with an empty list would index -1 here.
-                    while (tokens[lastIndexLine].Length > 0 && (tokens[lastIndexLine].IndexOf(SQ) > -1 && lastIndexLine > 0))
+                    while (tokens[lastIndexLine].Length > 0 && (tokens[lastIndexLine].StartsWith(SQ) && lastIndexLine > 0))
                     {
                         lastIndexLine--;
                     }
@@ -562,6 +563,7 @@ namespace DMacros
                 {
                     closed = true;
                     m_app.iimClose();
+                    m_app = null;
                 }
             }
         }
