@@ -618,8 +618,8 @@ namespace AmazonDesktopScraper
             
             if (this.grid_OuterContent.Children.Count > 0)
             {
-                //if we haven't switched to a source window, change the title as soon as possible...
-                if (!this.grid_OuterContent.Children[0].GetType().Equals(typeof(ResultsTabs)))
+                //while the tabs window is shown, change the title as soon as possible...
+                if (this.grid_OuterContent.Children[0].GetType().Equals(typeof(ResultsTabs)))
                 {
                     ResultsTabs tabs = this.grid_OuterContent.Children[0] as ResultsTabs;
                     if (tabs != null)
@@ -700,6 +700,7 @@ namespace AmazonDesktopScraper
                 TokenSvc.DCParserTokensClient proxy = new TokenSvc.DCParserTokensClient();
                 proxy.Open();
                 bool tokenUpdateAvailable = proxy.TokenUpdateAvailable(Timestamp_LastTokenUpdate, new string[]{_identifier_TokensCategories, _identifier_TokensProducts});
+                proxy.Close();
                 if (tokenUpdateAvailable)
                 {
                     sb_TokenUpdateReminder.Begin();
@@ -713,6 +714,7 @@ namespace AmazonDesktopScraper
             catch (System.Exception ex)
             {
                 DCLogger.Logger.WriteMessage(ex);
+                StartTokenUpdateCheckInterval();
             }   
         }
 
@@ -724,6 +726,7 @@ namespace AmazonDesktopScraper
                 proxy = new TokenSvc.DCParserTokensClient();
                 proxy.Open();
                 bool tokenUpdateAvailable = proxy.TokenUpdateAvailable(Timestamp_LastTokenUpdate, new string[] { _identifier_TokensCategories, _identifier_TokensProducts });
+                proxy.Close();
 
                 if (tokenUpdateAvailable)
                 {
@@ -739,6 +742,8 @@ namespace AmazonDesktopScraper
             catch (System.Exception ex)
             {
                 DCLogger.Logger.WriteMessage(ex);
+                OpenUpdateTokensCtrl();
+                return false;
             }
 
             return true;
@@ -811,7 +816,7 @@ namespace AmazonDesktopScraper
             {
                 if(proxy != null)
                 {
-                    proxy.Close();
+                    if (proxy.State == CommunicationState.Faulted) { proxy.Abort(); } else { proxy.Close(); }
                 }
             }
 

@@ -152,7 +152,7 @@ namespace AmazonDesktopScraper
             }
             finally
             {
-                if (client != null) { client.Close(); }
+                if (client != null) { if (client.State == System.ServiceModel.CommunicationState.Faulted) { client.Abort(); } else { client.Close(); } }
             }
             this.IsEnabled = true;
         }
