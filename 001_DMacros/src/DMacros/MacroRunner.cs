@@ -88,8 +88,7 @@ namespace DMacros
             {
                 return false;
             }
-            var r = RunMacro(lines, string.Empty, false, proxyAddress, ref res, out s);
-            return r;
+            return RunMacro(lines, string.Empty, false, proxyAddress, ref res, out s);
         }
 
         public bool RunMacro(List<string> iMacroCommands)
@@ -120,8 +119,7 @@ namespace DMacros
         {
             string s;
             string[] res = new string[1];
-            bool r = RunMacro(iMacroCommands, iMacrosCmdLine, false, proxyAddress, ref res, out s);
-            return r;
+            return RunMacro(iMacroCommands, iMacrosCmdLine, false, proxyAddress, ref res, out s);
         }
 
         /// <summary>
@@ -301,16 +299,16 @@ namespace DMacros
                 }
 
                 string results = string.Empty;
-                string[] seperator = null;
+                string[] separator = null;
 
                 if (returnExtractedData)
                 {
                     results = m_app.iimGetLastExtract();
-                    seperator = new string[] { "[EXTRACT]" };
+                    separator = new string[] { "[EXTRACT]" };
                     // RemoveEmptyEntries drops empty extracts, so result indexes can shift
                     // relative to the TAG lines. If returnExtractedData is false, extractedData
                     // keeps the caller's array.
-                    extractedData = results == null || results.Length == 0 ? new string[0] : results.Split(seperator, StringSplitOptions.RemoveEmptyEntries);
+                    extractedData = results == null || results.Length == 0 ? new string[0] : results.Split(separator, StringSplitOptions.RemoveEmptyEntries);
                 }
 
                 if (m_status != Status.sOk)
@@ -338,11 +336,11 @@ namespace DMacros
         /// <summary>
         /// Builds the specific screenshot line for injection before or after specific commands.
         /// </summary>
-        private string MakeScreenshotLine(string uniqueRunIdentifer, string lineStart, string type, string extension)
+        private string MakeScreenshotLine(string uniqueRunIdentifier, string lineStart, string type, string extension)
         {
             // The folder goes into a single SAVEAS parameter, so spaces must become <SP>.
             string folder = ScreenshotFolder.Replace(" ", "<SP>");
-            return "SAVEAS TYPE=" + type + " FOLDER=" + folder + " FILE=" + uniqueRunIdentifer + "_" + LNUM + "_" + lineStart + extension;
+            return "SAVEAS TYPE=" + type + " FOLDER=" + folder + " FILE=" + uniqueRunIdentifier + "_" + LNUM + "_" + lineStart + extension;
         }
 
         /// <summary>
@@ -528,15 +526,15 @@ namespace DMacros
                     lines.AddRange(tokens[i].Split(arrEOL, StringSplitOptions.RemoveEmptyEntries));
                 }
 
-                int eols = 0;
+                int screenshotNumber = 0;
                 for (int i = 0; i < lines.Count; i++)
                 {
                     // Numbers screenshots in script order from 1. For example, two URL shots and
                     // one END shot get 1, 2 and 3.
                     if (lines[i].Contains(LNUM))
                     {
-                        eols++;
-                        lines[i] = lines[i].Replace(LNUM, eols.ToString());
+                        screenshotNumber++;
+                        lines[i] = lines[i].Replace(LNUM, screenshotNumber.ToString());
                     }
                 }
 

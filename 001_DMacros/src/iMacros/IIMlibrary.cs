@@ -34,7 +34,7 @@ namespace iMacros
     #region COM Interfaces
 
     //'--> supported on most of COM-enabled environments
-    [ComImport, ComVisible(true), System.Runtime.InteropServices.TypeLibType((short)(TypeLibTypeFlags.FOleAutomation | TypeLibTypeFlags.FDispatchable)), Guid("A2DC9A28-D1C3-410E-991D-85C7299FF2DE")]
+    [ComImport, ComVisible(true), TypeLibType(TypeLibTypeFlags.FOleAutomation | TypeLibTypeFlags.FDispatchable), Guid("A2DC9A28-D1C3-410E-991D-85C7299FF2DE")]
     public interface IApp
     {
         [DispId(26)]
