@@ -73,7 +73,7 @@ namespace AmazonDesktopScraper
 
         #region contructor, etc...
 
-        OptionsCtrl ctrlInst = null;
+        OptionsCtrl ctrlOptions = null;
 
         public MainWindow()
         {
@@ -461,7 +461,7 @@ namespace AmazonDesktopScraper
             if (this.grid_OuterContent.Children.Count > 0)
             {
                 if (this.grid_OuterContent.Children[0].GetType().Equals(typeof(ResultsTabs)))
-                    ctrlTokenLogin.Tag = (ResultsTabs)this.grid_OuterContent.Children[0];
+                    ctrlTokenLogin.Tag = this.grid_OuterContent.Children[0];
                 else
                     ctrlTokenLogin.Tag = null;
             }
@@ -803,8 +803,8 @@ namespace AmazonDesktopScraper
                     return false;                    
                 }
 
-                tokensForCategories = proxy.GetTokens(uname, _TokenSvcInfo.SessionKey, "60DA9684-F83B-42B0-B88D-BA7352E75429");
-                tokensForProducts = proxy.GetTokens(uname, _TokenSvcInfo.SessionKey, "5D479BA4-A069-433A-9821-0E62FA5F4B39");
+                tokensForCategories = proxy.GetTokens(uname, _TokenSvcInfo.SessionKey, _identifier_TokensCategories);
+                tokensForProducts = proxy.GetTokens(uname, _TokenSvcInfo.SessionKey, _identifier_TokensProducts);
 
                 result = tokensForCategories.Length > 0 && tokensForProducts.Length > 0 && !tokensForCategories.Equals("<Tokens></Tokens>") && !tokensForProducts.Equals("<Tokens></Tokens>");
             }
@@ -941,9 +941,9 @@ namespace AmazonDesktopScraper
             btn_Options.IsEnabled = false;
 
             OptionsCtrl ctrl = null;
-            if(ctrlInst != null)
+            if(ctrlOptions != null)
             {
-                ctrl = ctrlInst;
+                ctrl = ctrlOptions;
             } else {
 
                 ctrl = new OptionsCtrl()
@@ -983,9 +983,9 @@ namespace AmazonDesktopScraper
                     
                     if (grid_OuterContent.Children.Count > 0 && grid_OuterContent.Children[0].GetType().Equals(typeof(ScraperResultBuilder)))
                     {
-                        ScraperResultBuilder guider = (ScraperResultBuilder)grid_OuterContent.Children[0];
-                        guider.OutputDirectoryPath = info.OutputDirectoryPath;
-                        guider.Initialize(guider.DefaultURL, info.Proxies, info.UseProxies, info.MaxThreads, info.CallInterval, TokensProducts);
+                        ScraperResultBuilder resultBuilder = (ScraperResultBuilder)grid_OuterContent.Children[0];
+                        resultBuilder.OutputDirectoryPath = info.OutputDirectoryPath;
+                        resultBuilder.Initialize(resultBuilder.DefaultURL, info.Proxies, info.UseProxies, info.MaxThreads, info.CallInterval, TokensProducts);
                     }
 
                     //set WebRequest default Web Proxy
@@ -1003,7 +1003,7 @@ namespace AmazonDesktopScraper
                 {
                     btn_Options.IsEnabled = true;
                 }                
-                ctrlInst = ctrl;
+                ctrlOptions = ctrl;
                 this.grid_OuterContent.Children.RemoveAt(grid_OuterContent.Children.Count - 1);
             }
         }
