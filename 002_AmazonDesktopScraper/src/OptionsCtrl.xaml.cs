@@ -50,7 +50,7 @@ namespace AmazonDesktopScraper
         {
             txt_MaxAtOnce.Text = info.MaxThreads.ToString();
             txt_CallInterval.Text = info.CallInterval.ToString();
-            chk_UserProxies.IsChecked = info.UseProxies;
+            chk_UseProxies.IsChecked = info.UseProxies;
             txt_Proxies.Text = info.Proxies.Count > 0 ? string.Join(Environment.NewLine, info.Proxies.ToArray()) : "127.0.0.1";
             txt_OutputPath.Text = info.OutputDirectoryPath.Length > 0 ? info.OutputDirectoryPath : "data";
         }
@@ -75,12 +75,12 @@ namespace AmazonDesktopScraper
         {
             var info = new OptionsInfo();
 
-            int maxAtOnce = 0;
-            info.CallInterval = int.TryParse(txt_CallInterval.Text.Trim(), out maxAtOnce) ? maxAtOnce : 5;
-            info.MaxThreads = int.TryParse(txt_MaxAtOnce.Text.Trim(), out maxAtOnce) ? maxAtOnce : 1;
+            int number = 0;
+            info.CallInterval = int.TryParse(txt_CallInterval.Text.Trim(), out number) ? number : 5;
+            info.MaxThreads = int.TryParse(txt_MaxAtOnce.Text.Trim(), out number) ? number : 1;
             info.OutputDirectoryPath = txt_OutputPath.Text;
 
-            info.UseProxies = chk_UserProxies.IsChecked.HasValue && chk_UserProxies.IsChecked.Value;
+            info.UseProxies = chk_UseProxies.IsChecked.HasValue && chk_UseProxies.IsChecked.Value;
             var tempProxies = new List<string>(txt_Proxies.Text.Trim().Split(Environment.NewLine.ToCharArray(), StringSplitOptions.RemoveEmptyEntries));
 
             if (tempProxies.Count == 0) { info.Proxies = new List<string>(new[] { "127.0.0.1" }); }
@@ -131,15 +131,15 @@ namespace AmazonDesktopScraper
 
                     }
 
-                    List<ProxyInfo> northAmeraAddresses = FilterByHost(addresses, true, "ca", "us", "mx");
+                    List<ProxyInfo> northAmericaAddresses = FilterByHost(addresses, true, "ca", "us", "mx");
                     List<ProxyInfo> globalAddresses = FilterByHost(addresses, false, "ca", "us", "mx");
 
-                    if (northAmeraAddresses.Count > 0 || globalAddresses.Count > 0)
+                    if (northAmericaAddresses.Count > 0 || globalAddresses.Count > 0)
                     { _refreshedStamp = DateTime.UtcNow; }
 
                     txt_Proxies_NorthAmerica.Text = string.Empty;
-                    for (int ix = 0; ix < northAmeraAddresses.Count; ix++)
-                    { txt_Proxies_NorthAmerica.AppendText(string.Format("{0}{1}", northAmeraAddresses[ix].Address, Environment.NewLine)); }
+                    for (int ix = 0; ix < northAmericaAddresses.Count; ix++)
+                    { txt_Proxies_NorthAmerica.AppendText(string.Format("{0}{1}", northAmericaAddresses[ix].Address, Environment.NewLine)); }
 
                     txt_Proxies_Others.Text = string.Empty;
                     for (int ix = 0; ix < globalAddresses.Count; ix++)
